@@ -2,6 +2,11 @@ namespace LibTopoART {
 	using System;
 
 	/// <summary>
+	/// Delegate method to create F2 nodes with spatial and temporal weights
+	/// </summary>
+	internal delegate _NodeType CreateF2Node<_NodeType, _IntegerBaseType, _SpatialFloatBaseType, _TemporalFloatBaseType>(_IntegerBaseType node_ID, _IntegerBaseType input_dimension, _SpatialFloatBaseType[] spatial_weights, _TemporalFloatBaseType[] temporal_weights);
+
+	/// <summary>
 	/// Delegate method to create modules
 	/// </summary>
 	/// <param name="input_length">Length of the input vector</param>

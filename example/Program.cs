@@ -1,0 +1,27 @@
+using System;
+using LibTopoART;
+
+// Clustering: two groups of 2-D points and a few stray points.
+decimal[][] group_a = { new[] { 0.18m, 0.20m }, new[] { 0.22m, 0.19m }, new[] { 0.20m, 0.23m }, new[] { 0.21m, 0.21m } };
+decimal[][] group_b = { new[] { 0.78m, 0.80m }, new[] { 0.82m, 0.79m }, new[] { 0.80m, 0.83m }, new[] { 0.81m, 0.81m } };
+decimal[][] stray = { new[] { 0.5m, 0.1m }, new[] { 0.1m, 0.9m }, new[] { 0.95m, 0.4m } };
+
+TopoART topoart = new TopoART(2, 0.9m, 0.6m, 3, 20);
+Print("before learning", topoart.GetBMOutput(group_a[0]));
+foreach (decimal[] point in stray)
+	topoart.Learn(point);
+for (int repeat = 0; repeat < 20; repeat++)
+	for (int i = 0; i < group_a.Length; i++) {
+		topoart.Learn(group_a[i]);
+		topoart.Learn(group_b[i]);
+	}
+foreach (decimal[] point in new[] { group_a[0], group_a[3], group_b[0], group_b[3] })
+	Print($"({point[0]}, {point[1]})", topoart.GetBMOutput(point));
+Print("bytes (46, 51)", topoart.GetBMOutput(new byte[] { 46, 51 }));
+
+static void Print(string what, F2_output[] outputs) {
+	Console.Write(what + ":");
+	for (int i = 0; i < outputs.Length; i++)
+		Console.Write($"  module {i}: node {outputs[i].node_ID} cluster {outputs[i].cluster_ID} activation {outputs[i].activation:0.###}");
+	Console.WriteLine();
+}
