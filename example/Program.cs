@@ -19,6 +19,12 @@ foreach (decimal[] point in new[] { group_a[0], group_a[3], group_b[0], group_b[
 	Print($"({point[0]}, {point[1]})", topoart.GetBMOutput(point));
 Print("bytes (46, 51)", topoart.GetBMOutput(new byte[] { 46, 51 }));
 
+// Classification: points of class 0 near (0.2, 0.2), of class 1 near (0.8, 0.8).
+TopoART_C classifier = new TopoART_C(2, 0.9m, 0.6m, 3, 20);
+for (int i = 0; i < 40; i++)
+	classifier.Learn(i % 2 == 0 ? group_a[i / 2 % 4] : group_b[i / 2 % 4], i % 2);
+Console.WriteLine($"class of (0.2, 0.21): {classifier.Predict(new[] { 0.2m, 0.21m }, 3)}, of (0.8, 0.82): {classifier.Predict(new[] { 0.8m, 0.82m }, 3)}");
+
 static void Print(string what, F2_output[] outputs) {
 	Console.Write(what + ":");
 	for (int i = 0; i < outputs.Length; i++)
