@@ -25,6 +25,14 @@ for (int i = 0; i < 40; i++)
 	classifier.Learn(i % 2 == 0 ? group_a[i / 2 % 4] : group_b[i / 2 % 4], i % 2);
 Console.WriteLine($"class of (0.2, 0.21): {classifier.Predict(new[] { 0.2m, 0.21m }, 3)}, of (0.8, 0.82): {classifier.Predict(new[] { 0.8m, 0.82m }, 3)}");
 
+// Regression: d = x * x learnt for x = 0, 0.01, ..., 1.
+TopoART_R regression = new TopoART_R(1, 1, 0.96m, 0.3m, 3, 300);
+for (int repeat = 0; repeat < 5; repeat++)
+	for (decimal x = 0; x <= 1; x += 0.01m)
+		regression.Learn(new[] { x }, new[] { x * x });
+Console.WriteLine("prediction for x = 0.555 (x * x = 0.308025):");
+regression.Predict(new[] { 0.555m }, null, 3).PrintPredictions();
+
 static void Print(string what, F2_output[] outputs) {
 	Console.Write(what + ":");
 	for (int i = 0; i < outputs.Length; i++)
