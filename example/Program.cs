@@ -33,6 +33,18 @@ for (int repeat = 0; repeat < 5; repeat++)
 Console.WriteLine("prediction for x = 0.555 (x * x = 0.308025):");
 regression.Predict(new[] { 0.555m }, null, 3).PrintPredictions();
 
+// Associative memory: key pairs ((0.1, 0.1), (0.9, 0.2)) and ((0.5, 0.9), (0.2, 0.7)); recall key 1 from key 2.
+TopoART_AM memory = new TopoART_AM(2, 2, 0.9m, 0.6m, 3, 50, 0.8m);
+for (int repeat = 0; repeat < 10; repeat++) {
+	memory.Learn(new[] { 0.1m, 0.1m }, new[] { 0.9m, 0.2m });
+	memory.Learn(new[] { 0.5m, 0.9m }, new[] { 0.2m, 0.7m });
+}
+Console.Write($"recall key 1 for (0.2, 0.7): module {memory.BeginRecallKey1(new[] { 0.2m, 0.7m })}");
+while (memory.RecallStep(out decimal[] key, out decimal F3_activation))
+	Console.Write($", ({key[0]}, {key[1]}) with F3 activation {F3_activation}");
+Console.WriteLine();
+memory.EndRecall();
+
 static void Print(string what, F2_output[] outputs) {
 	Console.Write(what + ":");
 	for (int i = 0; i < outputs.Length; i++)
