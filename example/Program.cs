@@ -45,6 +45,20 @@ while (memory.RecallStep(out decimal[] key, out decimal F3_activation))
 Console.WriteLine();
 memory.EndRecall();
 
+// Episodic memory: the stream a b c d, e f g h, a b c d, ... in sequences of 4; recall from c.
+Episodic_TopoART episodes = new Episodic_TopoART(2, 0.95m, 0.6m, 3, 100, 0.9m, 4);
+decimal[][] stream = { new[] { 0.1m, 0.1m }, new[] { 0.25m, 0.1m }, new[] { 0.4m, 0.1m }, new[] { 0.55m, 0.1m },
+	new[] { 0.1m, 0.5m }, new[] { 0.25m, 0.5m }, new[] { 0.4m, 0.5m }, new[] { 0.55m, 0.5m } };
+for (int i = 0; i < 24; i++)
+	episodes.Learn(stream[i % 8]);
+Console.Write($"episode of (0.4, 0.1): sequence {episodes.BeginRecall(stream[2])}");
+if (episodes.InterEpisodeRecallStep(out decimal[] pattern, out decimal activation))
+	Console.Write($", ({pattern[0]}, {pattern[1]}) with F3 activation {activation}");
+while (episodes.IntraEpisodeRecallStep(out pattern))
+	Console.Write($", then ({pattern[0]}, {pattern[1]})");
+Console.WriteLine();
+episodes.EndRecall();
+
 static void Print(string what, F2_output[] outputs) {
 	Console.Write(what + ":");
 	for (int i = 0; i < outputs.Length; i++)

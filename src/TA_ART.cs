@@ -54,11 +54,11 @@ namespace LibTopoART {
 		/// <summary>
 		/// Complement codes an input vector.
 		/// </summary>
-		private decimal[] ComplementCode(decimal[] input) {
-			decimal[] x_F1 = new decimal[2 * input_length];
-			for (long k = 0; k < input_length; k++) {
+		internal static decimal[] ComplementCode(decimal[] input) {
+			decimal[] x_F1 = new decimal[2 * input.Length];
+			for (long k = 0; k < input.Length; k++) {
 				x_F1[k] = input[k];
-				x_F1[k + input_length] = 1 - input[k];
+				x_F1[k + input.Length] = 1 - input[k];
 			}
 			return x_F1;
 		}
