@@ -7,6 +7,8 @@ public class TopoARTTests {
 		TopoART topoart = new TopoART(2, 0.9m, 0.6m, 3, 20);
 		Assert.All(topoart.GetBMOutput(new[] { 0.2m, 0.2m }), o => Assert.Equal(F2_output.NO_PREDICTION, o.cluster_ID));
 		topoart.Learn(new[] { 0.5m, 0.1m });
+		// module 0's new node is a candidate, so module 1 does not learn
+		Assert.Equal(0, topoart.modules[1].LearningCycles);
 		for (int repeat = 0; repeat < 20; repeat++) {
 			topoart.Learn(new[] { 0.18m, 0.2m });
 			topoart.Learn(new[] { 0.82m, 0.79m });
@@ -39,6 +41,7 @@ public class TopoARTTests {
 		Assert.NotEqual(module.FirstNode.ClusterID, module.FirstNode.next.ClusterID);
 		// matches both nodes: node 0 is the best match, node 1 the second best, and they get an edge
 		module.Learn(new[] { 0.32m, 0.5m }, null);
+		Assert.Equal(0.385m, module.FirstNode.next.GetCopyOfSpatialWeights()[0]); // 0.5 * 0.32 + 0.5 * 0.45
 		module.ComputeClusterIDs(1);
 		Assert.Equal(module.FirstNode.ClusterID, module.FirstNode.next.ClusterID);
 		for (int i = 0; i < 3; i++)
