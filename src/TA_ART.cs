@@ -140,8 +140,9 @@ namespace LibTopoART {
 				node.ClusterID = cluster_ID;
 				open.Push(node);
 				while (open.Count > 0) {
-					for (F2_edge edge = open.Pop().FirstEdge; edge != null; edge = edge.next) {
-						if (nodes.TryGetValue(edge.end, out TA_F2_node neighbour) && neighbour.ClusterID == -1) {
+					open.Pop().GetConnectedNodeIDs(out int _, out long[] neighbour_IDs);
+					foreach (long neighbour_ID in neighbour_IDs) {
+						if (nodes.TryGetValue(neighbour_ID, out TA_F2_node neighbour) && neighbour.ClusterID == -1) {
 							neighbour.ClusterID = cluster_ID;
 							open.Push(neighbour);
 						}

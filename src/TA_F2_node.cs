@@ -1,5 +1,4 @@
 namespace LibTopoART {
-	using System;
 	using System.Collections.Generic;
 
 	/// <summary>
