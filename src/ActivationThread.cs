@@ -82,25 +82,20 @@ namespace LibTopoART {
 				// Checked again after waking because Finish wakes the thread only to let the loop
 				// exit, not to process nodes.
 				if (run && thread_array[thread_index] != null) {
-					long processed;
 					IF2_node_threading<_FloatBaseType, _IntegerBaseType> node;
 					switch (act_type) {
 					case ActivationType.Training:
-						processed = 0;
 						node = thread_array[thread_index];
 						while (node != null) {
 							node.ComputeChoiceAndMatchFunction(x_F1_vec, t_F1_vec, mask_vector, alpha);
 							node = node.ThreadNext;
-							processed++;
 						}
 						break;
 					case ActivationType.Prediction:
-						processed = 0;
 						node = thread_array[thread_index];
 						while (node != null) {
 							node.ComputeAlternativeChoiceFunction(x_F1_vec, mask_vector);
 							node = node.ThreadNext;
-							processed++;
 						}
 						break;
 					}
