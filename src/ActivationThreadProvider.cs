@@ -25,15 +25,14 @@ namespace LibTopoART {
 			// Every slot starts empty; workers share this array by reference, so later insertions
 			// are seen without re-creating the threads.
 			thread_array = new IF2_node_threading<_FloatBaseType, _IntegerBaseType>[LibTopoART_info.maximum_threads];
-			for (long i = 0; i < (long)LibTopoART_info.maximum_threads; i++) {
+			for (long i = 0; i < LibTopoART_info.maximum_threads; i++) {
 				thread_array[i] = null;
 			}
 			threads = new System.Threading.Thread[LibTopoART_info.maximum_threads];
 			activation_threads = new ActivationThread<_FloatBaseType, _IntegerBaseType>[LibTopoART_info.maximum_threads];
-			for (long i = 0; i < (long)LibTopoART_info.maximum_threads; i++) {
+			for (long i = 0; i < LibTopoART_info.maximum_threads; i++) {
 				activation_threads[i] = new ActivationThread<_FloatBaseType, _IntegerBaseType>(thread_array, i);
-				System.Threading.ThreadStart t_a = new System.Threading.ThreadStart(activation_threads[i].ComputeChoiceAndMatchFunctions);
-				threads[i] = new System.Threading.Thread(t_a);
+				threads[i] = new System.Threading.Thread(activation_threads[i].ComputeChoiceAndMatchFunctions);
 				// Background threads do not keep the process alive if StopThreads is never called.
 				threads[i].IsBackground = true;
 				threads[i].Start();
@@ -101,7 +100,7 @@ namespace LibTopoART {
 			// Every worker gets the same array references, so callers must not change the vectors
 			// until all Waits return.
 			if (isActive) {
-				for (long i = 0; i < (long)LibTopoART_info.maximum_threads; i++) {
+				for (long i = 0; i < LibTopoART_info.maximum_threads; i++) {
 					activation_threads[i].Alpha = alpha;
 					activation_threads[i].MaskVector = mask_vector;
 					activation_threads[i].XF1Vec = x_F1_vec;
@@ -111,7 +110,7 @@ namespace LibTopoART {
 				}
 				// Blocks until all workers finish, so nodes hold fresh choice and match values
 				// when this returns.
-				for (long i = 0; i < (long)LibTopoART_info.maximum_threads; i++) {
+				for (long i = 0; i < LibTopoART_info.maximum_threads; i++) {
 					activation_threads[i].Wait();
 				}
 			}
@@ -123,7 +122,7 @@ namespace LibTopoART {
 		protected void StopThreads()
 		{
 			if (isActive) {
-				for (long i = 0; i < (long)LibTopoART_info.maximum_threads; i++) {
+				for (long i = 0; i < LibTopoART_info.maximum_threads; i++) {
 					// Join right after Finish stops workers one by one; each wakes, skips work,
 					// signals and exits.
 					activation_threads[i].Finish();
