@@ -106,7 +106,7 @@ namespace LibTopoART
         {
             // Produces one line per edge, e.g. start 3 and end 7 give "3->7"; this text form is
             // not read back by the reader constructor.
-            writer.WriteLine(((this.start)+"->"+(this.end)));
+            writer.WriteLine(this.start + "->" + this.end);
         }
 
         /// <summary>
