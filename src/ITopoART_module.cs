@@ -40,7 +40,7 @@ namespace LibTopoART {
 		/// <param name="input">Input vector</param>
 		/// <param name="mask_vector">Mask vector to enable/disable input streams</param>
 		/// <param name="phi">Threshold to get cluster ID depending on node age</param>
-		/// <returns>result of the block a step event with class and cluster ID</returns>
+		/// <returns>the node, cluster and class ID and the activation of the best matching node</returns>
 		F2_output GetBMOutputWithMask(_FloatBaseType[] input, bool[] mask_vector, _IntegerBaseType phi);
 
 		/// <summary>
